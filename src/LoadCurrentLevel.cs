@@ -23,6 +23,7 @@ public class LoadCurrentLevel : MonoBehaviour {
 		// Same test as Start, so tapping a locked level does nothing.
 		if (currentLevelNum <= PlayerPrefs.GetInt ("unlockedLevels")) {
 			levelselectionNew.selectedLevel = currentLevelNum;
+			levelManager.LevelMode = true;
 			Application.LoadLevel ("TrainSelectionPage");
 			print ("Level" + currentLevelNum);
 		}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class TrainManager : MonoBehaviour {
+
+	public static int currentPos;
+}

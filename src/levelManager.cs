@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class levelManager : MonoBehaviour {
+
+	public static bool LevelMode;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class levelselectionNew : MonoBehaviour {
+
+	public static int selectedLevel;
+}
