@@ -4,6 +4,8 @@ public class ChainedTrainRaycast : MonoBehaviour {
 
 	private float dist;
 
+	private bool finished;
+
 	// Use this for initialization
 	void Start () {
 		// How far into the scene the ray is casted.
@@ -24,7 +26,7 @@ public class ChainedTrainRaycast : MonoBehaviour {
 
 		// Hits match by exact object name, so renaming a stopper, signal or finish in the scene
 		// stops the brake.
-		if (Physics.Raycast (transform.position, Vector3.forward, out hit, dist)){
+		if (Physics.Raycast (transform.position, forward, out hit, dist)){
 			if (hit.collider.gameObject.name == "ChainedTrainStopper") {
 				GetComponentInParent<ChainedTrainMovement> ().isBrake = true;
 			}
@@ -34,7 +36,10 @@ public class ChainedTrainRaycast : MonoBehaviour {
 			if (hit.collider.gameObject.name == "ChainedTrainFinishPoint") {
 				GetComponentInParent<ChainedTrainMovement> ().isBrake = true;
 				// Completion fires 4 seconds later in scaled time, so pausing delays it.
-				Invoke("LevelComplete" , 4f);
+				if (!finished) {
+					finished = true;
+					Invoke("LevelComplete" , 4f);
+				}
 			}
 		}
 	}

@@ -29,15 +29,15 @@ namespace UnityEngine
 		public void SetActive(bool value) => activeSelf = value;
 		public T AddComponent<T>() where T : Component, new() { var c = new T { gameObject = this }; components.Add(c); return c; }
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
-		public static GameObject Find(string name) => scene.FirstOrDefault(g => g.activeSelf && g.name == name);
-		public static GameObject FindGameObjectWithTag(string tag) => scene.FirstOrDefault(g => g.activeSelf && g.tag == tag);
+		public static GameObject Find(string name) => scene.FirstOrDefault(g => g.name == name);
+		public static GameObject FindGameObjectWithTag(string tag) => scene.FirstOrDefault(g => g.tag == tag);
 
-		public void SendMessage(string method, params object[] args) => components.ToList().ForEach(c => Call(c, method, args));
+		public void SendMessage(string method, params object[] args) => components.ForEach(c => Call(c, method, args));
 
 		internal static void Call(object target, string method, object[] args = null) =>
 			target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(target, args);
 
-		// Start on objects new to the loop, Update on all, then due Invokes.
+		// Start on new objects, Update on all, then due Invokes.
 		public static void Frame(float seconds)
 		{
 			Time.deltaTime = seconds * Time.timeScale;
@@ -93,7 +93,7 @@ namespace UnityEngine
 
 	public static class Debug { public static void DrawRay(Vector3 start, Vector3 direction, Color color) { } }
 
-	public static class Mathf { public static float Lerp(float a, float b, float t) => a + (b - a) * Math.Clamp(t, 0, 1); }
+	public static class Mathf { public static float Lerp(float a, float b, float t) => a + (b - a) * t; }
 
 	public static class Time { public static float deltaTime, time, timeScale = 1; }
 
@@ -109,7 +109,7 @@ namespace UnityEngine
 			{
 				var p = g.transform.position;
 				var (x, y, z) = (p.x - origin.x, p.y - origin.y, p.z - origin.z);
-				var along = x * direction.x + y * direction.y + z * direction.z;
+				var along = (x * direction.x + y * direction.y + z * direction.z) / MathF.Sqrt(direction.sqrMagnitude);
 				if (along > 0 && along <= maxDistance && x * x + y * y + z * z - along * along <= 0.25f)
 					(maxDistance, hit.collider) = (along, g.GetComponent<Collider>());
 			}
