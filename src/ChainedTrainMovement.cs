@@ -59,7 +59,7 @@ public class ChainedTrainMovement : MonoBehaviour
 				{
 					// This runs once per wheel each frame, so the force eases toward its target
 					// faster with more wheels.
-					this._fTrainMoveVelocity = Mathf.Lerp(this._fTrainMoveVelocity, (float)this._iConstantForMoveVelocity, 0.01f * Time.deltaTime);
+					this._fTrainMoveVelocity = Mathf.Lerp(this._fTrainMoveVelocity, this._iConstantForMoveVelocity, 0.01f * Time.deltaTime);
 				}
 				if (this.m_fTrainSpeed < currentMaxSpeed)
 				{
