@@ -35,7 +35,7 @@ public class ChainedTrainMovement : MonoBehaviour
 	{
 		if (levelManager.LevelMode)
 		{
-			_gSpeed.text = string.Empty + (m_fTrainSpeed_meter);
+			_gSpeed.text = m_fTrainSpeed_meter.ToString();
 		}
 
 		UpdateWheelRigidBodies();	
