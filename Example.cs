@@ -1,4 +1,4 @@
-// The start: builds a level as its scene would, and plays it.
+// Builds a level as its scene would, and plays it.
 using System;
 using System.Reflection;
 using UnityEngine;
